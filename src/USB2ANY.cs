@@ -279,7 +279,7 @@ namespace EVTARIX.obvoDex.EVM
                     //Lets us know which device is plugged in
                     if ((Event == Win32.DBT_DEVICEARRIVAL && _VID == VID) && (_PID == PID))
                     {
-                        Board_Got_Plugged _StatusReceived = new USB2ANY.Board_Got_Plugged();
+                        Board_Got_Plugged _StatusReceived = new Board_Got_Plugged();
                         _StatusReceived.SerialNumber = _SeraialNumber;
                         
                         if (StatusReceived != null)
@@ -287,7 +287,7 @@ namespace EVTARIX.obvoDex.EVM
                     }
                     if ((Event == Win32.DBT_DEVICEREMOVECOMPLETE && _VID == VID)  && (_PID == PID))
                     {
-                        Board_Got_Unplugged _StatusReceived = new USB2ANY.Board_Got_Unplugged();
+                        Board_Got_Unplugged _StatusReceived = new Board_Got_Unplugged();
                         _StatusReceived.SerialNumber = _SeraialNumber;
                         
                         if (StatusReceived != null)

@@ -1,0 +1,115 @@
+/*
+ * Stand-in for the board's native driver HID_API.dll and for the board itself, built as
+ * libHID_API.so so that USB2ANY runs where neither can be had. It is not the real driver.
+ *
+ * HID_API_SERIAL   the serial number of the one board attached; unset, no board is attached.
+ * HID_API_REPLIES  a text file of what the board sends, hex bytes, one report a line; each
+ *                  HID_ReadFile returns the next line, and 0 bytes when there is none.
+ * HID_API_SENT     a file that each packet written is appended to as one line of hex bytes;
+ *                  unset, the packets go to standard output.
+ * They are read when HID_GetSerNums and HID_Open are called.
+ */
+#include <pthread.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+#define SN_NCHARS 40
+
+/* The leading fields of USB2ANY.strHidDevice as it is marshalled; the rest is not touched. */
+typedef struct {
+    void *hndHidDevice;
+    int bDeviceOpen;
+} HidDevice;
+
+typedef struct {
+    unsigned int deviceNum;
+    char SerNum[SN_NCHARS];
+} TrackSerialNumbers;
+
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static FILE *replies;
+static char sent[4096];
+
+int HID_Init(HidDevice *device)
+{
+    device->bDeviceOpen = 0;
+    return 0;
+}
+
+unsigned int HID_GetSerNums(unsigned short vid, unsigned short pid, TrackSerialNumbers *sern)
+{
+    const char *serial = getenv("HID_API_SERIAL");
+    memset(sern, 0, sizeof *sern);
+    if (serial == NULL || *serial == '\0')
+        return 0;
+    strncpy(sern->SerNum, serial, SN_NCHARS);
+    return 1;
+}
+
+unsigned char HID_Open(HidDevice *device, unsigned short vid, unsigned short pid, unsigned int deviceIndex,
+                       const char *txtSerialNum, unsigned int totalDevNum, unsigned int totalSerNum)
+{
+    const char *serial = getenv("HID_API_SERIAL");
+    const char *path;
+    if (serial == NULL || *serial == '\0' || strncmp(txtSerialNum, serial, SN_NCHARS) != 0)
+        return 1; /* OperationStatus.Device_Not_Found */
+
+    pthread_mutex_lock(&lock);
+    if (replies != NULL)
+        fclose(replies);
+    path = getenv("HID_API_REPLIES");
+    replies = path != NULL ? fopen(path, "r") : NULL;
+    path = getenv("HID_API_SENT");
+    snprintf(sent, sizeof sent, "%s", path != NULL ? path : "");
+    pthread_mutex_unlock(&lock);
+
+    device->bDeviceOpen = 1;
+    return 0;
+}
+
+unsigned char HID_WriteFile(HidDevice *device, const unsigned char *data, unsigned int bufferSize)
+{
+    FILE *out = *sent != '\0' ? fopen(sent, "a") : stdout;
+    unsigned int i;
+    if (out == NULL)
+        return 5; /* OperationStatus.Transfer_Failed */
+    for (i = 0; i < bufferSize; i++)
+        fprintf(out, i == 0 ? "%02X" : " %02X", data[i]);
+    fputc('\n', out);
+    if (out == stdout)
+        fflush(out);
+    else
+        fclose(out);
+    return 0;
+}
+
+unsigned char HID_ReadFile(HidDevice *device, unsigned char *data, unsigned int bufferSize, unsigned int *bytesReturned)
+{
+    char line[4096];
+    char *p = line, *end;
+    *bytesReturned = 0;
+    pthread_mutex_lock(&lock);
+    if (replies != NULL && fgets(line, sizeof line, replies) != NULL) {
+        while (*bytesReturned < bufferSize) {
+            unsigned long value = strtoul(p, &end, 16);
+            if (end == p)
+                break;
+            data[(*bytesReturned)++] = (unsigned char)value;
+            p = end;
+        }
+    }
+    pthread_mutex_unlock(&lock);
+    return 0;
+}
+
+unsigned char HID_Close(HidDevice *device)
+{
+    pthread_mutex_lock(&lock);
+    if (replies != NULL)
+        fclose(replies);
+    replies = NULL;
+    pthread_mutex_unlock(&lock);
+    device->bDeviceOpen = 0;
+    return 0;
+}
