@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Globalization;
 using System.Reflection;
 
@@ -35,6 +36,7 @@ namespace EVTARIX.obvoDex.EVM
         /// </summary>
         private byte[] DataToSend = new byte[2000];
         private int NBytesToSend = 0;
+        private Task SendQueue = Task.CompletedTask;
 
         private int Num_SN;
 
@@ -862,9 +864,11 @@ namespace EVTARIX.obvoDex.EVM
             {
                 if (m_HidDevice.bDeviceOpen)
                 {
-                    // Queue the object since we need to do it in the correct order
-
-                        ThreadPool.QueueUserWorkItem(delegate(Object myBytes) { HID_WriteFile(ref m_HidDevice, ref DataToSend[0], (uint)NBytesToSend); }, null);
+                    // Each packet is written off the calling thread with a copy of its own bytes, after
+                    // the one queued before it, so packets reach the board in the order they were built.
+                    byte[] Packet = (byte[])DataToSend.Clone();
+                    int NBytes = NBytesToSend;
+                    SendQueue = SendQueue.ContinueWith(delegate { HID_WriteFile(ref m_HidDevice, ref Packet[0], (uint)NBytes); });
                 }
             }
         }
@@ -1183,10 +1187,11 @@ namespace EVTARIX.obvoDex.EVM
                         {
                             _ReadBack.ReadBytes[i] = BytesReceived[i + 2];
                         }
+                        _ReadBack.Signature = BytesReceived[2 + BytesReceived[1]];
 
                         Obj = _ReadBack;
-                        // The reply is laid out as command, count, count data bytes and a trailing
-                        // byte that is not stored. For example, count 3 uses 2 + 3 + 1 = 6 bytes.
+                        // The reply is laid out as command, count, count data bytes and the
+                        // signature. For example, count 3 uses 2 + 3 + 1 = 6 bytes.
                         NBytesUsed = 2 + BytesReceived[1] + 1;
                         }
                         catch
@@ -1213,10 +1218,11 @@ namespace EVTARIX.obvoDex.EVM
                         {
                             _ReadBack.ReadBytes[i] = BytesReceived[i+2];
                         }
+                        _ReadBack.Signature = BytesReceived[2 + BytesReceived[1]];
 
                         Obj = _ReadBack;
-                        // Same framing as the SPI reply: command, count, data and one trailing
-                        // byte. A count of 0 uses 3 bytes.
+                        // Same framing as the SPI reply: command, count, data and the signature.
+                        // A count of 0 uses 3 bytes.
                         NBytesUsed = 2 + BytesReceived[1] + 1;
                     }
                     catch

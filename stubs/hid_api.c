@@ -4,7 +4,7 @@
  *
  * HID_API_SERIAL   the serial number of the one board attached; unset, no board is attached.
  * HID_API_REPLIES  a text file of what the board sends, hex bytes, one report a line; each
- *                  HID_ReadFile returns the next line, and 0 bytes when there is none.
+ *                  HID_ReadFile returns the next line, and 0 bytes when there is none yet.
  * HID_API_SENT     a file that each packet written is appended to as one line of hex bytes;
  *                  unset, the packets go to standard output.
  * They are read when HID_GetSerNums and HID_Open are called.
@@ -90,13 +90,15 @@ unsigned char HID_ReadFile(HidDevice *device, unsigned char *data, unsigned int 
     char *p = line, *end;
     *bytesReturned = 0;
     pthread_mutex_lock(&lock);
-    if (replies != NULL && fgets(line, sizeof line, replies) != NULL) {
-        while (*bytesReturned < bufferSize) {
+    if (replies != NULL) {
+        clearerr(replies); /* lines added to the file later are read too */
+        if (fgets(line, sizeof line, replies) == NULL)
+            *line = '\0';
+        for (; *bytesReturned < bufferSize; p = end) {
             unsigned long value = strtoul(p, &end, 16);
             if (end == p)
                 break;
             data[(*bytesReturned)++] = (unsigned char)value;
-            p = end;
         }
     }
     pthread_mutex_unlock(&lock);

@@ -7,8 +7,8 @@ using System.Threading;
 namespace EVTARIX.obvoDex.EVM.Tests
 {
     /// <summary>
-    /// A USB2ANY opened on the stand-in board in stubs/, which plays the given reply lines and
-    /// records the packets sent; it gathers what DataReceived and StatusReceived raise.
+    /// A USB2ANY on the stand-in board in stubs/, which records the packets sent and sends the
+    /// reply lines handed to Answer; it gathers what DataReceived and StatusReceived raise.
     /// </summary>
     sealed class StandInBoard : IDisposable
     {
@@ -21,9 +21,8 @@ namespace EVTARIX.obvoDex.EVM.Tests
         readonly string sent = Path.GetTempFileName();
         readonly string replies = Path.GetTempFileName();
 
-        public StandInBoard(params string[] replyLines)
+        public StandInBoard()
         {
-            File.WriteAllLines(replies, replyLines);
             Environment.SetEnvironmentVariable("HID_API_SERIAL", Serial);
             Environment.SetEnvironmentVariable("HID_API_REPLIES", replies);
             Environment.SetEnvironmentVariable("HID_API_SENT", sent);
@@ -40,6 +39,12 @@ namespace EVTARIX.obvoDex.EVM.Tests
             if (Board.Open(Serial) != OperationStatus.Success)
                 throw new InvalidOperationException("The stand-in board did not open.");
             return this;
+        }
+
+        /// <summary>The board sends these reply lines (hex bytes, one read a line).</summary>
+        public void Answer(params string[] replyLines)
+        {
+            File.AppendAllLines(replies, replyLines);
         }
 
         /// <summary>The packets sent so far, once there are count of them (or after 5 s).</summary>
