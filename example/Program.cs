@@ -64,6 +64,7 @@ namespace Example
             notice.dbcc_name = (@"\\?\USB#VID_2047&PID_0301#" + serial + "#{a5dcbf10-6530-11d2-901f-00c04fb951ed}").PadRight(255, '\0').ToCharArray();
 
             IntPtr buffer = Marshal.AllocHGlobal(notice.dbcc_size);
+            Marshal.Copy(new byte[notice.dbcc_size], 0, buffer, notice.dbcc_size); // zeros after the name, as the name is read whole
             Marshal.StructureToPtr(notice, buffer, false);
             Message msg = Message.Create(IntPtr.Zero, WM_DEVICECHANGE, (IntPtr)deviceEvent, buffer);
             board.OnDeviceChange(ref msg);

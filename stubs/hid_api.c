@@ -29,6 +29,8 @@ typedef struct {
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static FILE *replies;
+static void *current;         /* the handle of the board's one open device; reads on another get nothing */
+static unsigned long opens;
 static char sent[4096];
 
 int HID_Init(HidDevice *device)
@@ -62,6 +64,7 @@ unsigned char HID_Open(HidDevice *device, unsigned short vid, unsigned short pid
     replies = path != NULL ? fopen(path, "r") : NULL;
     path = getenv("HID_API_SENT");
     snprintf(sent, sizeof sent, "%s", path != NULL ? path : "");
+    device->hndHidDevice = current = (void *)++opens;
     pthread_mutex_unlock(&lock);
 
     device->bDeviceOpen = 1;
@@ -90,7 +93,7 @@ unsigned char HID_ReadFile(HidDevice *device, unsigned char *data, unsigned int 
     char *p = line, *end;
     *bytesReturned = 0;
     pthread_mutex_lock(&lock);
-    if (replies != NULL) {
+    if (replies != NULL && device->hndHidDevice == current) {
         clearerr(replies); /* lines added to the file later are read too */
         if (fgets(line, sizeof line, replies) == NULL)
             *line = '\0';
@@ -108,10 +111,14 @@ unsigned char HID_ReadFile(HidDevice *device, unsigned char *data, unsigned int 
 unsigned char HID_Close(HidDevice *device)
 {
     pthread_mutex_lock(&lock);
-    if (replies != NULL)
-        fclose(replies);
-    replies = NULL;
+    if (device->hndHidDevice == current) {
+        if (replies != NULL)
+            fclose(replies);
+        replies = NULL;
+        current = NULL;
+    }
     pthread_mutex_unlock(&lock);
+    device->hndHidDevice = NULL;
     device->bDeviceOpen = 0;
     return 0;
 }

@@ -84,5 +84,159 @@ namespace EVTARIX.obvoDex.EVM.Tests
                 Assert.Equal(5, reply.Signature);
             }
         }
+        [Fact]
+        public void DACs_Write()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.DACs_Write(DACs_WhichDAC.DAC0, DACs_OperatingMode.Normal, 0xAB, 1);
+                standIn.Board.DACs_Write(DACs_WhichDAC.DAC1, DACs_OperatingMode.PWD_HiZ, 0xAB, 2);
+                Assert.Equal(new[] { "15 4C 02 0A B0 01", "15 4D 02 3A B0 02" }, standIn.Sent(2));
+            }
+        }
+
+        [Fact]
+        public void ADC()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.ADC_Control(ADC_PinFunction.Analog_In, ADC_PinFunction.Analog_In, ADC_PinFunction.No_Change, ADC_PinFunction.Analog_In, ADC_VREF._3V3, 1);
+                standIn.Board.ADC_ConvertAndRead(2);
+                Assert.Equal(new[] { "19 01 01 00 01 02 01", "1A 02" }, standIn.Sent(2));
+
+                standIn.Answer("1A 0F FF 08 00 0F FF 00 00 02 02");
+                var reply = standIn.Reply<ADC_ConvertAndRead>();
+                Assert.Equal(new ushort[] { 4095, 2048, 4095, 0 }, new[] { reply.ADC0_DEC, reply.ADC1_DEC, reply.ADC2_DEC, reply.ADC3_DEC });
+                Assert.Equal(1.65f, reply.ADC0_FLT, 4);
+                Assert.Equal(0.8252f, reply.ADC1_FLT, 4);
+                Assert.Equal(3.3f, reply.ADC2_FLT, 4);
+                Assert.Equal(0f, reply.ADC3_FLT);
+                Assert.Equal(ADC_VREF._3V3, reply.VREF);
+                Assert.Equal(2, reply.Signature);
+            }
+        }
+
+        [Fact]
+        public void PWM_Control()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.PWM_Control(PWM_ModeControl.Up, PWM_WhichPWM.PWM1, PWM_InputDivider._4, 0x1234, PWM_OutputMode.Toggle_Reset, 0x0ABC, PWM_InputDividerEX._3, 1);
+                Assert.Equal(new[] { "16 01 01 02 12 34 02 0A BC 02 01" }, standIn.Sent(1));
+            }
+        }
+
+        [Fact]
+        public void Power()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.Power_WriteControl(Power_3V3.ON, Power_5V0.OFF, 1);
+                standIn.Board.Power_ReadStatus(2);
+                Assert.Equal(new[] { "17 01 00 01", "18 00 00 02" }, standIn.Sent(2));
+
+                standIn.Answer("18 00 01 02");
+                var reply = standIn.Reply<Power_ReadStatus>();
+                Assert.Equal(Status_3V3.Good, reply.Status_3V3);
+                Assert.Equal(Status_5V0.Fault, reply.Status_5V0);
+                Assert.Equal(2, reply.Signature);
+            }
+        }
+
+        [Fact]
+        public void LEDAndClock()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.LED_Write_Control(LED.ON, 1);
+                standIn.Board.Clock_Control(ClockDivider1._8, ClockDivider2._2, 2);
+                Assert.Equal(new[] { "1B 01 01", "1C 03 01 02" }, standIn.Sent(2));
+            }
+        }
+
+        [Fact]
+        public void MSP430Memory()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.MSP430_WordWrite(0x1234, 0xBEEF, 1);
+                standIn.Board.MSP430_ByteWrite(0x1234, 0x5A, 2);
+                standIn.Board.MSP430_WordRead(0x1234, 3);
+                standIn.Board.MSP430_ByteRead(0x1234, 4);
+                Assert.Equal(new[] { "0B 12 34 BE EF 01", "0D 12 34 5A 02", "0C 12 34 00 00 03", "0E 12 34 00 04" }, standIn.Sent(4));
+
+                standIn.Answer("0C 12 34 BE EF 03", "0E 12 34 5A 04");
+                var replies = standIn.Received(2);
+                var word = Assert.IsType<MSP430_WordRead>(replies[0]);
+                Assert.Equal(new[] { 0x1234, 0xBEEF, 3 }, new int[] { word.Address, word.Value, word.Signature });
+                var single = Assert.IsType<MSP430_ByteRead>(replies[1]);
+                Assert.Equal(new[] { 0x1234, 0x5A, 4 }, new int[] { single.Address, single.Value, single.Signature });
+            }
+        }
+
+        [Fact]
+        public void FirmwareVersion_Read()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.FirmwareVersion_Read(9);
+                Assert.Equal(new[] { "0A 00 00 00 00 09" }, standIn.Sent(1));
+
+                standIn.Answer("0A 02 01 05 00 09");
+                var reply = standIn.Reply<FirmwareVersion_Read>();
+                Assert.Equal(new byte[] { 2, 1, 5, 9 }, new[] { reply.Firmware_VersionA, reply.Firmware_VersionB, reply.Firmware_VersionC, reply.Signature });
+            }
+        }
+
+        [Fact]
+        public void FrequencyCounters()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.FEC_Control(FEC_Interval._100ms,
+                    FEC_Function.EFC, FEC_Divider0._4, FEC_Divider1._2,
+                    FEC_Function.EFC, FEC_Divider0._1, FEC_Divider1._1,
+                    FEC_Function.No_Change, FEC_Divider0._1, FEC_Divider1._1,
+                    FEC_Function.No_Change, FEC_Divider0._1, FEC_Divider1._1, 1);
+                standIn.Board.FEC_CoundAndRead(2);
+                Assert.Equal(new[] { "1D 06 01 02 01 01 00 00 00 00 00 00 00 00 01", "1E 00 00 00 00 00 00 00 00 00 00 00 00 02" }, standIn.Sent(2));
+
+                standIn.Answer("1E 01 F4 00 01 F4 01 00 00 00 00 00 00 02");
+                var reply = standIn.Reply<FEC_Packet_CoundAndRead>();
+                Assert.Equal(500, reply.FEC0_Count);
+                Assert.Equal(40000f, reply.FEC0_Frequency);
+                Assert.Equal(5000f, reply.FEC1_Frequency);
+                Assert.Equal(FEC_Flag.Overflow, reply.FEC1_Flag);
+                Assert.Equal(2, reply.Signature);
+            }
+        }
+
+        [Fact]
+        public void Interrupts()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                standIn.Board.Interrupt_Control(Interrupt_PinFunction.Falling_Edge, Interrupt_PinFunction.Rising_Edge, Interrupt_PinFunction.Disabled, Interrupt_PinFunction.No_Change, 1);
+                Assert.Equal(new[] { "1F 01 02 03 00 01" }, standIn.Sent(1));
+
+                standIn.Answer("20 02 01");
+                var reply = standIn.Reply<Interrupt_Received_Packet>();
+                Assert.Equal(Interrupt_Which_One.INT2, reply.Interrupt_Which_One);
+                Assert.Equal(1, reply.Signature);
+            }
+        }
+
+        [Fact]
+        public void RawPackets()
+        {
+            using (var standIn = new StandInBoard().Open())
+            {
+                byte[] packet = { 0x1B, 0x01, 0x07 };
+                standIn.Board.Send_Raw_Data(ref packet);
+                Assert.Equal(new[] { "1B 01 07" }, standIn.Sent(1));
+                standIn.Board.Send_Old_Data();
+                Assert.Equal(new[] { "1B 01 07", "1B 01 07" }, standIn.Sent(2));
+            }
+        }
     }
 }
