@@ -51,7 +51,7 @@ namespace EVTARIX.obvoDex.EVM
             public char[] dbcc_name;
         }
 
-        [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("user32.dll", CharSet = CharSet.Ansi)]
         public static extern IntPtr RegisterDeviceNotification(IntPtr hRecipient, IntPtr NotificationFilter, uint Flags);
     }
 }
