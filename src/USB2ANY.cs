@@ -118,7 +118,7 @@ namespace EVTARIX.obvoDex.EVM
         public static extern UInt32 HID_GetNumOfInterfaces(ushort vid, ushort pid, UInt32 numSerNums);
 
         [DllImport("HID_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-        public static extern UInt32 HID_GetSerNums(ushort vid, ushort pid, ref strTrackSerialNumbers sern);
+        public static extern UInt32 HID_GetSerNums(ushort vid, ushort pid, [In, Out] strTrackSerialNumbers[] sern);
 
         [DllImport("HID_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
         public static extern Byte HID_Open(ref strHidDevice m_HidDevice, ushort vid, ushort pid, UInt32 deviceIndex, char[] txtSerialNum, UInt32 totalDevNum, UInt32 totalSerNum);
@@ -185,7 +185,7 @@ namespace EVTARIX.obvoDex.EVM
         {
             
             // Query how many devices match our VID and PID
-            uint sns = HID_GetSerNums(VID, PID, ref this.SerNums_FromHid[0]);
+            uint sns = HID_GetSerNums(VID, PID, this.SerNums_FromHid);
 
             // Parse out the serial numbers returned from our query
             for (int i = 0; i < MaxBoards; i++)
@@ -314,12 +314,13 @@ namespace EVTARIX.obvoDex.EVM
             di.dbcc_classguid = Win32.GUID_DEVINTERFACE_USB_DEVICE;
             di.dbcc_name = 0;
 
-            // The buffer is passed to the native registration call. Neither it nor the returned
-            // handle is kept or freed here.
+            // The buffer is only read during the native registration call, so it is freed after
+            // it. The returned handle is not kept.
             IntPtr buffer = Marshal.AllocHGlobal(size);
             Marshal.StructureToPtr(di, buffer, true);
             
             IntPtr _DeviceNotificationHandle = Win32.RegisterDeviceNotification(Handle, buffer, 0);
+            Marshal.FreeHGlobal(buffer);
         }
         
         /// <summary>

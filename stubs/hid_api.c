@@ -2,7 +2,8 @@
  * Stand-in for the board's native driver HID_API.dll and for the board itself, built as
  * libHID_API.so so that USB2ANY runs where neither can be had. It is not the real driver.
  *
- * HID_API_SERIAL   the serial number of the one board attached; unset, no board is attached.
+ * HID_API_SERIAL   the serial numbers of the boards attached (at most 6), separated by commas;
+ *                  unset, no board is attached.
  * HID_API_REPLIES  a text file of what the board sends, hex bytes, one report a line; each
  *                  HID_ReadFile returns the next line, and 0 bytes when there is none yet.
  * HID_API_SENT     a file that each packet written is appended to as one line of hex bytes;
@@ -15,6 +16,7 @@
 #include <string.h>
 
 #define SN_NCHARS 40
+#define MAX_BOARDS 6
 
 /* The leading fields of USB2ANY.strHidDevice as it is marshalled; the rest is not touched. */
 typedef struct {
@@ -42,19 +44,27 @@ int HID_Init(HidDevice *device)
 unsigned int HID_GetSerNums(unsigned short vid, unsigned short pid, TrackSerialNumbers *sern)
 {
     const char *serial = getenv("HID_API_SERIAL");
-    memset(sern, 0, sizeof *sern);
-    if (serial == NULL || *serial == '\0')
-        return 0;
-    strncpy(sern->SerNum, serial, SN_NCHARS);
-    return 1;
+    unsigned int count = 0;
+    size_t length;
+    for (; serial != NULL && *serial != '\0' && count < MAX_BOARDS; serial += length + (serial[length] == ',')) {
+        length = strcspn(serial, ",");
+        memset(&sern[count], 0, sizeof *sern);
+        sern[count].deviceNum = count;
+        memcpy(sern[count].SerNum, serial, length < SN_NCHARS ? length : SN_NCHARS);
+        count++;
+    }
+    return count;
 }
 
 unsigned char HID_Open(HidDevice *device, unsigned short vid, unsigned short pid, unsigned int deviceIndex,
                        const char *txtSerialNum, unsigned int totalDevNum, unsigned int totalSerNum)
 {
-    const char *serial = getenv("HID_API_SERIAL");
+    TrackSerialNumbers boards[MAX_BOARDS];
+    unsigned int i = HID_GetSerNums(vid, pid, boards);
     const char *path;
-    if (serial == NULL || *serial == '\0' || strncmp(txtSerialNum, serial, SN_NCHARS) != 0)
+    while (i > 0 && strncmp(txtSerialNum, boards[i - 1].SerNum, SN_NCHARS) != 0)
+        i--;
+    if (i == 0)
         return 1; /* OperationStatus.Device_Not_Found */
 
     pthread_mutex_lock(&lock);
