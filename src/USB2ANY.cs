@@ -1019,23 +1019,23 @@ namespace EVTARIX.obvoDex.EVM
                             // VREF stays 0 for code 3 and for any unknown code, so every float
                             // reading becomes 0.
                             float VREF = 0;
-                            if (BytesReceived[9] == 0)
-                                VREF = 1.5f;
-                            else if (BytesReceived[9] == 1)
-                                VREF = 2.5f;
-                            else if (BytesReceived[9] == 2)
-                                VREF = 3.3f;
-                            else if (BytesReceived[9] == 3)
+                            if (_ConvertAndRead.VREF == ADC_VREF._1V5)
+                                VREF = ADCConstants.VREF_1V5;
+                            else if (_ConvertAndRead.VREF == ADC_VREF._2V5)
+                                VREF = ADCConstants.VREF_2V5;
+                            else if (_ConvertAndRead.VREF == ADC_VREF._3V3)
+                                VREF = ADCConstants.VREF_3V3;
+                            else if (_ConvertAndRead.VREF == ADC_VREF.External)
                                 VREF = 0;
 
                             // Converts the raw 12-bit count to volts. Channels 0 and 1 are scaled
                             // by VREF × 0.5 and channels 2 and 3 by the full VREF. For example,
                             // 4095 with a 2.5 V reference gives 1.25 V on ADC0 and 2.5 V on ADC2.
-                            _ConvertAndRead.ADC0_FLT = VREF * 0.5f * ((BytesReceived[1] << 8) + BytesReceived[2]) / 4095.0f;
-                            _ConvertAndRead.ADC1_FLT = VREF * 0.5f * ((BytesReceived[3] << 8) + BytesReceived[4]) / 4095.0f;
+                            _ConvertAndRead.ADC0_FLT = VREF * ADCConstants.ADC0_Gain * ((BytesReceived[1] << 8) + BytesReceived[2]) / 4095.0f;
+                            _ConvertAndRead.ADC1_FLT = VREF * ADCConstants.ADC1_Gain * ((BytesReceived[3] << 8) + BytesReceived[4]) / 4095.0f;
 
-                            _ConvertAndRead.ADC2_FLT = VREF * 1.0f * ((BytesReceived[5] << 8) + BytesReceived[6]) / 4095.0f;
-                            _ConvertAndRead.ADC3_FLT = VREF * 1.0f * ((BytesReceived[7] << 8) + BytesReceived[8]) / 4095.0f;
+                            _ConvertAndRead.ADC2_FLT = VREF * ADCConstants.ADC2_Gain * ((BytesReceived[5] << 8) + BytesReceived[6]) / 4095.0f;
+                            _ConvertAndRead.ADC3_FLT = VREF * ADCConstants.ADC3_Gain * ((BytesReceived[7] << 8) + BytesReceived[8]) / 4095.0f;
 
                             _ConvertAndRead.Signature = BytesReceived[10];
 
@@ -1207,7 +1207,7 @@ namespace EVTARIX.obvoDex.EVM
                 #region "UART_PACKET_CHARACTERS_READ"
 
                 // Characters read back from the UART port.
-                case 20:
+                case (byte)CommandByte.UART_Read:
                     {
                         try
                         {
