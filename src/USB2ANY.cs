@@ -77,11 +77,11 @@ namespace EVTARIX.obvoDex.EVM
             // Specifies the time-out value, in milliseconds, that the HidD_GetInputReport and HidD_GetFeature functions 
             // use to determine whether they have returned the data—typically from a HID collection, because the collection 
       	    // might not return the data in time—or if they should return an error
-            public unsafe uint uGetReportTimeout;
+            public uint uGetReportTimeout;
 
             // Specifies the time-out value, in milliseconds, that the HidD_SetOutputReport and HidD_SetFeature functions 
 	        // use to determine whether they have sent the data—typically to a HID collection—or if an error has occurred
-            public unsafe uint uSetReportTimeout;
+            public uint uSetReportTimeout;
 
             private NativeOverlapped oRead;
             private NativeOverlapped oWrite;
@@ -162,7 +162,7 @@ namespace EVTARIX.obvoDex.EVM
         /// <param name="windowHandle"></param>
         public USB2ANY(IntPtr windowHandle)
         {
-            this.m_HidDevice = new USB2ANY.strHidDevice();            
+            this.m_HidDevice = new strHidDevice();            
             this.m_HidDevice.bDeviceOpen = false;
             // Read and write timeouts are in milliseconds. The short read timeout keeps each 5 ms
             // poll from blocking for long.
@@ -249,9 +249,6 @@ namespace EVTARIX.obvoDex.EVM
             if (Event == Win32.DBT_DEVICEARRIVAL || Event == Win32.DBT_DEVICEREMOVECOMPLETE)
             {
                 
-                Win32.DEV_BROADCAST_HDR broadcast = (Win32.DEV_BROADCAST_HDR)Marshal.PtrToStructure(msg.LParam, typeof(Win32.DEV_BROADCAST_HDR));
-
-                int Size = Marshal.ReadInt32(msg.LParam, 0);
                 int DevType = Marshal.ReadInt32(msg.LParam, 4);
                 if (DevType == Win32.DBT_DEVTYP_DEVICEINTERFACE)
                 {
@@ -319,7 +316,7 @@ namespace EVTARIX.obvoDex.EVM
             IntPtr buffer = Marshal.AllocHGlobal(size);
             Marshal.StructureToPtr(di, buffer, true);
             
-            IntPtr _DeviceNotificationHandle = Win32.RegisterDeviceNotification(Handle, buffer, 0);
+            Win32.RegisterDeviceNotification(Handle, buffer, 0);
             Marshal.FreeHGlobal(buffer);
         }
         
@@ -493,8 +490,8 @@ namespace EVTARIX.obvoDex.EVM
                 {(byte)CommandByte.SPI_Control,
                  (byte)_SPI_ClockPhase, (byte)_SPI_ClockPolarity, (byte)_SPI_BitDirection,
                  (byte)_SPI_CharacterLenght, (byte)_SPI_LatchType, (byte)_SPI_LatchPolarity,
-                 (byte)_DividerHigh, (byte)_DividerLow,
-                 (byte)_Signature
+                 _DividerHigh, _DividerLow,
+                 _Signature
                 } 
                 );            
         }
@@ -847,8 +844,7 @@ namespace EVTARIX.obvoDex.EVM
                 }
                 else if (list[i] is byte[])
                 {
-                    Byte[] TempBytes = new Byte[10];
-                    TempBytes = (Byte[])list[i];
+                    Byte[] TempBytes = (Byte[])list[i];
 
                     for (int j = 0; j < TempBytes.Length; j++)
                     {
@@ -920,7 +916,7 @@ namespace EVTARIX.obvoDex.EVM
                         // Moves the unparsed bytes down to index 0. For example, with 20 bytes in
                         // the buffer and 11 used, bytes 11 to 19 become bytes 0 to 8, and the
                         // buffer is then shortened to 9.
-                        for (int i = 0; i < (data.Length - (uint)BytesUsed); i++)
+                        for (int i = 0; i < (data.Length - BytesUsed); i++)
                         {
                             data[i] = data[BytesUsed + i];
                         }
@@ -1067,19 +1063,19 @@ namespace EVTARIX.obvoDex.EVM
                             // in milliseconds. For example, 500 counts with a divider of 4 over a
                             // 1000 ms interval gives 2000 Hz. The divider and the interval are
                             // those of the last FEC_Control call; their defaults are 1 and 1000.
-                            _CoundAndRead.FEC0_Frequency = (((ushort)((BytesReceived[1] << 8) | BytesReceived[2])) * FEC0_Divider) * (1000.0f / (float)(FEC_Interval));
+                            _CoundAndRead.FEC0_Frequency = _CoundAndRead.FEC0_Count * FEC0_Divider * (1000.0f / FEC_Interval);
                             _CoundAndRead.FEC0_Flag = (FEC_Flag)BytesReceived[3];
 
                             _CoundAndRead.FEC1_Count = (ushort)((BytesReceived[4] << 8) | BytesReceived[5]);
-                            _CoundAndRead.FEC1_Frequency = (((ushort)((BytesReceived[4] << 8) | BytesReceived[5])) * FEC1_Divider) * (1000.0f / (float)(FEC_Interval));
+                            _CoundAndRead.FEC1_Frequency = _CoundAndRead.FEC1_Count * FEC1_Divider * (1000.0f / FEC_Interval);
                             _CoundAndRead.FEC1_Flag = (FEC_Flag)BytesReceived[6];
 
                             _CoundAndRead.FEC2_Count = (ushort)((BytesReceived[7] << 8) | BytesReceived[8]);
-                            _CoundAndRead.FEC2_Frequency = (((ushort)((BytesReceived[7] << 8) | BytesReceived[8])) * FEC2_Divider) * (1000.0f / (float)(FEC_Interval));
+                            _CoundAndRead.FEC2_Frequency = _CoundAndRead.FEC2_Count * FEC2_Divider * (1000.0f / FEC_Interval);
                             _CoundAndRead.FEC2_Flag = (FEC_Flag)BytesReceived[9];
 
                             _CoundAndRead.FEC3_Count = (ushort)((BytesReceived[10] << 8) | BytesReceived[11]);
-                            _CoundAndRead.FEC3_Frequency = (((ushort)((BytesReceived[10] << 8) | BytesReceived[11])) * FEC3_Divider) * (1000.0f / (float)(FEC_Interval));
+                            _CoundAndRead.FEC3_Frequency = _CoundAndRead.FEC3_Count * FEC3_Divider * (1000.0f / FEC_Interval);
                             _CoundAndRead.FEC3_Flag = (FEC_Flag)BytesReceived[12];
 
                             _CoundAndRead.Signature = BytesReceived[13];
@@ -1129,7 +1125,7 @@ namespace EVTARIX.obvoDex.EVM
                             {
                                 msp430byteread.Command = BytesReceived[0];
                                 msp430byteread.Address = (UInt16)((BytesReceived[1] << 8) + BytesReceived[2]);
-                                msp430byteread.Value = (byte)((BytesReceived[3]));
+                                msp430byteread.Value = BytesReceived[3];
                                 msp430byteread.Signature = BytesReceived[4];
                             }
                             Obj = msp430byteread;
@@ -1274,8 +1270,7 @@ namespace EVTARIX.obvoDex.EVM
 
                         _ReadBack.Command = BytesReceived[0];
 
-                        int I2C_Address = ((BytesReceived[1] << 8) + BytesReceived[2]);
-                        _ReadBack.I2C_Address = (ushort)I2C_Address;
+                        _ReadBack.I2C_Address = (ushort)((BytesReceived[1] << 8) + BytesReceived[2]);
 
                         for (int i = 0; i < BytesReceived[3]; i++)
                         {

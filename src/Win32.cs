@@ -16,14 +16,6 @@ namespace EVTARIX.obvoDex.EVM
 
         public static readonly Guid GUID_DEVINTERFACE_USB_DEVICE = new Guid("A5DCBF10-6530-11D2-901F-00C04FB951ED");
 
-        [StructLayout(LayoutKind.Sequential)]
-        public struct DEV_BROADCAST_HDR
-        {
-            public int dbch_size;
-            public int dbch_devicetype;
-            public int dbch_reserved;
-        }
-
         /// <summary>
         /// The filter handed to RegisterDeviceNotification; its name is left empty.
         /// </summary>
