@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
@@ -271,15 +270,15 @@ namespace EVTARIX.obvoDex.EVM
                     string MyVid = VidPid[0].Substring(4);
                     string MyPid = VidPid[1].Substring(4);
 
-                    UInt16 _VID = UInt16.Parse(MyVid, System.Globalization.NumberStyles.HexNumber);
-                    UInt16 _PID = UInt16.Parse(MyPid, System.Globalization.NumberStyles.HexNumber);
-                    string _SeraialNumber = splitDevName[2];
+                    UInt16 _VID = UInt16.Parse(MyVid, NumberStyles.HexNumber);
+                    UInt16 _PID = UInt16.Parse(MyPid, NumberStyles.HexNumber);
+                    string _SerialNumber = splitDevName[2];
 
                     //Lets us know which device is plugged in
                     if ((Event == Win32.DBT_DEVICEARRIVAL && _VID == VID) && (_PID == PID))
                     {
                         Board_Got_Plugged _StatusReceived = new Board_Got_Plugged();
-                        _StatusReceived.SerialNumber = _SeraialNumber;
+                        _StatusReceived.SerialNumber = _SerialNumber;
                         
                         if (StatusReceived != null)
                             StatusReceived(_StatusReceived);
@@ -287,7 +286,7 @@ namespace EVTARIX.obvoDex.EVM
                     if ((Event == Win32.DBT_DEVICEREMOVECOMPLETE && _VID == VID)  && (_PID == PID))
                     {
                         Board_Got_Unplugged _StatusReceived = new Board_Got_Unplugged();
-                        _StatusReceived.SerialNumber = _SeraialNumber;
+                        _StatusReceived.SerialNumber = _SerialNumber;
                         
                         if (StatusReceived != null)
                             StatusReceived(_StatusReceived);

@@ -1,6 +1,3 @@
-using System.IO.Ports;
-using EVTARIX.obvoDex.EVM;
-
 namespace EVTARIX.obvoDex.EVM
 {
     /// <summary>
